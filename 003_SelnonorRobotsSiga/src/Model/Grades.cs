@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Selnonor.Robots.Siga.Model
+{
+    public class Grades
+    {
+        public List<AcdAlunonotasparciaisSdt> Acd_alunonotasparciais_sdt { get; set; }
+    }
+}
