@@ -6,5 +6,10 @@ namespace Selnonor.Robots.SigaEntities
     {
         public Discipline Discipline { get; set; }
         public List<ExamResult> Exams { get; set; }
+
+        public Grade()
+        {
+            Exams = new List<ExamResult>();
+        }
     }
 }

@@ -8,6 +8,8 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Web.Http;
+using Discipline = Selnonor.Robots.SigaEntities.Discipline;
+using Grade = Selnonor.Robots.SigaEntities.Grade;
 
 namespace Selnonor.Robots.SigaApi.Controllers
 {

@@ -1,0 +1,1 @@
+<%@ Application Inherits="Selnonor.Robots.SigaApi.WebApiApplication" %>
