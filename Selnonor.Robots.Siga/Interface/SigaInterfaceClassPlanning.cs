@@ -32,7 +32,7 @@ namespace Selnonor.Robots.Siga.Interface
                     SigaClassPlanning oSigaClassPlanning = new SigaClassPlanning(rLoginResult);
 
                     //Efetuando o Parse da página para o Objeto modelo
-                    rClassPlanningResult = oSigaClassPlanning.GetClassPlaning(disciplineCode);
+                    rClassPlanningResult = oSigaClassPlanning.GetClassPlanning(disciplineCode);
                     rClassPlanningResult.ProcessOK = true;
                 }
             }

@@ -17,7 +17,7 @@ namespace Selnonor.Robots.Siga.Request
         /// <summary>
         /// Método responsável por ler as aulas planejadas da disciplina (GXState vAULAS)
         /// </summary>
-        public ClassPlanningResult GetClassPlaning(string disciplineCode)
+        public ClassPlanningResult GetClassPlanning(string disciplineCode)
         {
             return oRequestBase.Read<ClassPlanningResult>("planejamentoaula.aspx?" + disciplineCode);
         }
