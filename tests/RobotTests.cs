@@ -15,11 +15,11 @@ using Xunit;
 namespace Selnonor.Robots.Siga.Tests
 {
     //A API como o Global.asax a monta, contra o stand-in do SIGA (stubs/siga.json) no siga-url do App.config
-    public class JobsTests
+    public class RobotTests
     {
         private static readonly HttpClient oApi;
 
-        static JobsTests()
+        static RobotTests()
         {
             SigaStub.Program.Start(ConfigurationManager.AppSettings["siga-url"], Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "siga.json"));
             HttpConfiguration oConfig = new HttpConfiguration();
